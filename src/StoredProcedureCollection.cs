@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+
+namespace NET2CsSQL.BObject
+{
+    /// <summary>
+    /// List of stored procedures with lookup by name and text builders.
+    /// </summary>
+    public class StoredProcedureCollection : List<StoredProcedure>
+    {
+        /// <summary>
+        /// Returns the last exact match, or 0 when none is found, so the first procedure is used.
+        /// </summary>
+        public int FindStoredProcedureIndex(string sStoredProcedureName)
+        {
+            int index = 0;
+            try
+            {
+                for (int z = 0; z <= Count - 1; z++)
+                {
+                    if (this[z].Name == sStoredProcedureName)
+                    {
+                        index = z;
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                throw e;
+            }
+            return index;
+        }
+        public string BuildLookStoredProcedureRequest(string sStoredProcedureName)
+        {
+            string req = string.Empty;
+            try
+            {
+                int index = FindStoredProcedureIndex(sStoredProcedureName);
+                // Returns the stored text unchanged; an empty list throws on indexing.
+                req = this[index].Value;
+            }
+            catch (Exception e)
+            {
+                throw e;
+            }
+            return req;
+        }
+        public string BuildUpdateStoredProcedureRequest(string sStoredProcedureName)
+        {
+            string req = string.Empty;
+            try
+            {
+                int index = FindStoredProcedureIndex(sStoredProcedureName);
+                req = req + this[index].Value;
+                // The whole text is upper-cased before the replace, so string literals and names
+                // in the body are changed too.
+                req = req.ToUpper().Replace("CREATE PROCEDURE","ALTER PROCEDURE");
+            }
+            catch (Exception e)
+            {
+                throw e;
+            }
+            return req;
+        }
+    }
+}
