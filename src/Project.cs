@@ -87,7 +87,7 @@ namespace NET2CsSQL.BObject
         }
         #endregion
         /// <summary>
-        /// Looks up tables only, not views, and returns 0 when the name is not found.
+        /// Looks up tables only, not views, and returns -1 when the name is not found.
         /// </summary>
         public int FindTableIndex(string sTableName)
         {

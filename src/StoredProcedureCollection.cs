@@ -9,11 +9,11 @@ namespace NET2CsSQL.BObject
     public class StoredProcedureCollection : List<StoredProcedure>
     {
         /// <summary>
-        /// Returns the last exact match, or 0 when none is found, so the first procedure is used.
+        /// Returns the last exact match, or -1 when none is found.
         /// </summary>
         public int FindStoredProcedureIndex(string sStoredProcedureName)
         {
-            int index = 0;
+            int index = -1;
             try
             {
                 for (int z = 0; z <= Count - 1; z++)
@@ -36,7 +36,8 @@ namespace NET2CsSQL.BObject
             try
             {
                 int index = FindStoredProcedureIndex(sStoredProcedureName);
-                // Returns the stored text unchanged; an empty list throws on indexing.
+                // Returns the stored text unchanged; an unknown name or an empty list throws on
+                // indexing.
                 req = this[index].Value;
             }
             catch (Exception e)

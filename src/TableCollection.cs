@@ -9,12 +9,11 @@ namespace NET2CsSQL.BObject
     public class TableCollection : List<Table>
     {
         /// <summary>
-        /// Returns the last exact match; with no match it returns 0, never -1, so the first table
-        /// is used.
+        /// Returns the last exact match; with no match it returns -1.
         /// </summary>
         public int FindTableIndex(string sTableName)
         {
-            int index = 0;
+            int index = -1;
             try
             {
                 for (int z = 0; z <= Count-1; z++)
@@ -62,8 +61,6 @@ namespace NET2CsSQL.BObject
             string req = string.Empty;
             try
             {
-                // The index is never -1, so an unknown name uses the first table, and an empty
-                // list throws.
                 int index = FindTableIndex(sTableName);
                 if (index != -1)
                 {
@@ -81,9 +78,9 @@ namespace NET2CsSQL.BObject
                             req = req + ",(" + item.ColumnName + ")";
                         }
                     }
+                    req = req + Environment.NewLine +
+                          "FROM (" + this[index].TableName + ");" + Environment.NewLine;
                 }
-                req = req + Environment.NewLine +
-                      "FROM (" + this[index].TableName + ");" + Environment.NewLine;
             }
             catch (Exception e)
             {
@@ -116,11 +113,9 @@ namespace NET2CsSQL.BObject
                             req = req + ",[" + item.ColumnName + "]";
                         }
                     }
+                    req = req + Environment.NewLine +
+                          "FROM [" + this[index].TableName + "$];" + Environment.NewLine;
                 }
-                // The FROM line is appended outside the index check, so it relies on index being a
-                // valid position.
-                req = req + Environment.NewLine +
-                      "FROM [" + this[index].TableName + "$];" + Environment.NewLine;
             }
             catch (Exception e)
             {
@@ -153,9 +148,9 @@ namespace NET2CsSQL.BObject
                             req = req + ",[" + item.ColumnName + "]";
                         }
                     }
+                    req = req + Environment.NewLine +
+                          "FROM [" + this[index].TableName + "];" + Environment.NewLine;
                 }
-                req = req + Environment.NewLine +
-                      "FROM [" + this[index].TableName + "];" + Environment.NewLine;
             }
             catch (Exception e)
             {
@@ -195,29 +190,29 @@ namespace NET2CsSQL.BObject
                         }
                     }
                     
-                }
-                req = req + ")" + Environment.NewLine;
+                    req = req + ")" + Environment.NewLine;
 
-                req = req + "VALUES(";
-                cnt = 0;
-                // This loop must keep the same filter as the column list so values and columns
-                // line up.
-                foreach (Column item in this[index].Columns)
-                {
-                    if ((item.isAutoIncrement == false) || (item.isPrimaryKey == false))
+                    req = req + "VALUES(";
+                    cnt = 0;
+                    // This loop must keep the same filter as the column list so values and columns
+                    // line up.
+                    foreach (Column item in this[index].Columns)
                     {
-                        if (cnt == 0)
+                        if ((item.isAutoIncrement == false) || (item.isPrimaryKey == false))
                         {
-                            req = req + DefineInsertType(item.Type);
-                            cnt = cnt + 1;
-                        }
-                        else
-                        {
-                            req = req + "," + DefineInsertType(item.Type);
+                            if (cnt == 0)
+                            {
+                                req = req + DefineInsertType(item.Type);
+                                cnt = cnt + 1;
+                            }
+                            else
+                            {
+                                req = req + "," + DefineInsertType(item.Type);
+                            }
                         }
                     }
+                    req = req + ");" + Environment.NewLine;
                 }
-                req = req + ");" + Environment.NewLine;
             }
             catch (Exception e)
             {
@@ -256,9 +251,8 @@ namespace NET2CsSQL.BObject
                         }
                     }
 
+                    req = req + ";" + Environment.NewLine;
                 }
-                req = req + ";" + Environment.NewLine;
-
             }
             catch (Exception e)
             {

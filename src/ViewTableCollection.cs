@@ -10,11 +10,11 @@ namespace NET2CsSQL.BObject
     {
         /// <summary>
         /// Returns the index of the last view whose name matches exactly; with no match it returns
-        /// 0, never -1, so the first view is used.
+        /// -1.
         /// </summary>
         public int FindTableIndex(string sTableName)
         {
-            int index = 0;
+            int index = -1;
             try
             {
                 // The loop does not stop at a match, so with duplicate names the last one wins.
@@ -62,8 +62,6 @@ namespace NET2CsSQL.BObject
             string req = string.Empty;
             try
             {
-                // The index is never -1, so an unknown name yields the statement for the first
-                // view, and an empty list throws when indexed.
                 int index = FindTableIndex(sTableName);
                 if (index != -1)
                 {
@@ -83,11 +81,9 @@ namespace NET2CsSQL.BObject
                             req = req + ",[" + item.ColumnName + "]";
                         }
                     }
+                    req = req + Environment.NewLine +
+                          "FROM [" + this[index].ViewName + "];" + Environment.NewLine;
                 }
-                // The FROM line is appended outside the check, so it relies on index being a valid
-                // position.
-                req = req + Environment.NewLine +
-                      "FROM [" + this[index].ViewName + "];" + Environment.NewLine;
             }
             catch (Exception e)
             {
@@ -128,29 +124,29 @@ namespace NET2CsSQL.BObject
                         }
                     }
 
-                }
-                req = req + ")" + Environment.NewLine;
+                    req = req + ")" + Environment.NewLine;
 
-                req = req + "VALUES(";
-                cnt = 0;
-                // The VALUES loop must apply the same filter as the column list so the counts
-                // match.
-                foreach (Column item in this[index].Columns)
-                {
-                    if ((item.isAutoIncrement == false) || (item.isPrimaryKey == false))
+                    req = req + "VALUES(";
+                    cnt = 0;
+                    // The VALUES loop must apply the same filter as the column list so the counts
+                    // match.
+                    foreach (Column item in this[index].Columns)
                     {
-                        if (cnt == 0)
+                        if ((item.isAutoIncrement == false) || (item.isPrimaryKey == false))
                         {
-                            req = req + DefineInsertType(item.Type);
-                            cnt = cnt + 1;
-                        }
-                        else
-                        {
-                            req = req + "," + DefineInsertType(item.Type);
+                            if (cnt == 0)
+                            {
+                                req = req + DefineInsertType(item.Type);
+                                cnt = cnt + 1;
+                            }
+                            else
+                            {
+                                req = req + "," + DefineInsertType(item.Type);
+                            }
                         }
                     }
+                    req = req + ");" + Environment.NewLine;
                 }
-                req = req + ");" + Environment.NewLine;
             }
             catch (Exception e)
             {
@@ -189,9 +185,8 @@ namespace NET2CsSQL.BObject
                         }
                     }
 
+                    req = req + ";" + Environment.NewLine;
                 }
-                req = req + ";" + Environment.NewLine;
-
             }
             catch (Exception e)
             {

@@ -178,5 +178,19 @@ namespace NET2CsSQL.BObject.Tests
             Assert.Equal(1, project.StoredProcedures.FindStoredProcedureIndex("GetCustomers"));
             Assert.Equal("second", project.StoredProcedures.BuildLookStoredProcedureRequest("GetCustomers"));
         }
+
+        [Fact]
+        public void UnknownNameFindsNothingAndBuildsNothing()
+        {
+            Project project = NewProject();
+
+            Assert.Equal(-1, project.FindTableIndex("Nope"));
+            Assert.Equal("", project.Tables.BuildInsertRequest("Nope"));
+            Assert.Equal(-1, project.Views.FindTableIndex("Nope"));
+            Assert.Equal("", project.Views.BuildSelectRequest("Nope"));
+            Assert.Equal("", new TableCollection().BuildUpdateRequest("Customers"));
+            Assert.Equal(-1, project.StoredProcedures.FindStoredProcedureIndex("Nope"));
+            Assert.Throws<ArgumentOutOfRangeException>(() => project.StoredProcedures.BuildUpdateStoredProcedureRequest("Nope"));
+        }
     }
 }
