@@ -53,9 +53,8 @@ namespace NET2CsSQL.BObject
             {
                 int index = FindStoredProcedureIndex(sStoredProcedureName);
                 req = req + this[index].Value;
-                // The whole text is upper-cased before the replace, so string literals and names
-                // in the body are changed too.
-                req = req.ToUpper().Replace("CREATE PROCEDURE","ALTER PROCEDURE");
+                // Only "CREATE PROCEDURE", in any case, is replaced; the rest of the text is kept as it is.
+                req = req.Replace("CREATE PROCEDURE","ALTER PROCEDURE", StringComparison.OrdinalIgnoreCase);
             }
             catch (Exception e)
             {

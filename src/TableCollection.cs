@@ -306,7 +306,7 @@ namespace NET2CsSQL.BObject
         /// </summary>
         private object DefineInsertType(string sType)
         {
-            object o = null;
+            object o = "NULL";
             // A null type throws here before the null-or-empty check at the end is reached.
             if (sType.ToLower().IndexOf("int") != -1)
             {
@@ -322,7 +322,7 @@ namespace NET2CsSQL.BObject
             }
             if (sType.ToLower().IndexOf("decimal") != -1)
             {
-                o = "''";
+                o = 0;
             }
             if (sType.ToLower().IndexOf("image") != -1)
             {
@@ -349,7 +349,7 @@ namespace NET2CsSQL.BObject
             {
                 o = "'" + Guid.NewGuid() + "'";
             }
-            // An empty type gives ''; an unmatched type stays null and concatenates as nothing.
+            // An empty type gives ''; an unmatched type gives NULL.
             if (string.IsNullOrEmpty(sType))
             {
                 o = "''";

@@ -240,7 +240,7 @@ namespace NET2CsSQL.BObject
         /// </summary>
         private object DefineInsertType(string sType)
         {
-            object o = null;
+            object o = "NULL";
             // A null type throws here before the null-or-empty check at the end is reached.
             if (sType.ToLower().IndexOf("int") != -1)
             {
@@ -256,7 +256,7 @@ namespace NET2CsSQL.BObject
             }
             if (sType.ToLower().IndexOf("decimal") != -1)
             {
-                o = "''";
+                o = 0;
             }
             if (sType.ToLower().IndexOf("image") != -1)
             {
@@ -284,8 +284,7 @@ namespace NET2CsSQL.BObject
             {
                 o = "'" + Guid.NewGuid() + "'";
             }
-            // Only reached for an empty string; an empty type gives '' and an unmatched type gives
-            // null, which concatenates as nothing.
+            // Only reached for an empty string, which gives ''; an unmatched type gives NULL.
             if (string.IsNullOrEmpty(sType))
             {
                 o = "''";

@@ -114,7 +114,7 @@ namespace NET2CsSQL.BObject.Tests
         {
             StoredProcedureCollection procedures = NewProject().StoredProcedures;
             Assert.Equal("create procedure GetCustomers as select * from Customers", procedures.BuildLookStoredProcedureRequest("GetCustomers"));
-            Assert.Equal("ALTER PROCEDURE GETCUSTOMERS AS SELECT * FROM CUSTOMERS", procedures.BuildUpdateStoredProcedureRequest("GetCustomers"));
+            Assert.Equal("ALTER PROCEDURE GetCustomers as select * from Customers", procedures.BuildUpdateStoredProcedureRequest("GetCustomers"));
         }
 
         [Theory]
@@ -123,7 +123,7 @@ namespace NET2CsSQL.BObject.Tests
         [InlineData("money", "0")]
         [InlineData("bit", "''")]
         [InlineData("", "''")]
-        [InlineData("xml", "")]
+        [InlineData("float", "NULL")]
         public void PlaceholderFollowsColumnType(string type, string placeholder)
         {
             Project project = NewProjectWith(NewColumn("C", type));
