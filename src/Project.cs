@@ -23,7 +23,7 @@ namespace NET2CsSQL.BObject
         TableCollection m_Tables;
         ViewTableCollection m_Views;
         Properties m_Properties;
-        Properties m_DataNameOrFileName;
+        Properties m_DatabaseOrFileName;
         StoredProcedureCollection m_StoredProcedures;
         #endregion
         #region Properties
@@ -67,11 +67,11 @@ namespace NET2CsSQL.BObject
         {
             get
             {
-                return this.m_DataNameOrFileName;
+                return this.m_DatabaseOrFileName;
             }
             set
             {
-                this.m_DataNameOrFileName = value;
+                this.m_DatabaseOrFileName = value;
             }
         }
         public StoredProcedureCollection StoredProcedures

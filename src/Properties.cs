@@ -17,7 +17,7 @@ namespace NET2CsSQL.BObject
         #region Variables
         private string m_ConnectionString;
         private string m_DataSource;
-        private string m_DataNameOrFileName;
+        private string m_DatabaseOrFileName;
         #endregion
         #region Properties
         public string  ConnectionString
@@ -53,12 +53,12 @@ namespace NET2CsSQL.BObject
         {
             get
             {
-                return this.m_DataNameOrFileName;
+                return this.m_DatabaseOrFileName;
 
             }
             set
             {
-                this.m_DataNameOrFileName = value;
+                this.m_DatabaseOrFileName = value;
             }
 
         }
